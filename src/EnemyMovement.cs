@@ -20,7 +20,7 @@ public class EnemyMovement : MonoBehaviour {
 	void Update () {
 		transform.rotation = Quaternion.Slerp (transform.rotation, Quaternion.LookRotation (player.position - transform.position), rotationSpeed * Time.deltaTime);
 
-		transform.Translate (transform.forward * movementSpeed * Time.deltaTime);
+		transform.Translate (Vector3.forward * movementSpeed * Time.deltaTime);
 
 		float space = Vector3.Distance (transform.position, player.transform.position);
 		// Past distanceToEscape the enemy asks the player's EnemySpawn for a replacement and
