@@ -18,6 +18,6 @@ public class DeleteFile : FsmStateAction
 			Finish();
 		}
 		else
-			return;
+			Finish();
 	}
 }

@@ -33,7 +33,7 @@ public class FileActionTests : SceneTest
 		var again = new CreateCustomFolder { FolderHolder = new FsmString() };
 		Enter(again);
 		Assert.Equal(folder + "/VapourSave/", again.FolderHolder.Value);
-		Assert.False(again.Finished);
+		Assert.True(again.Finished);
 	}
 
 	[Fact]
@@ -46,7 +46,7 @@ public class FileActionTests : SceneTest
 	}
 
 	[Fact]
-	public void DeleteFileDeletesOnlyAFileThatExists()
+	public void DeleteFileDeletesAFileThatExistsAndFinishesEitherWay()
 	{
 		string path = Path.Combine(folder, "save.txt");
 		File.WriteAllText(path, "save");
@@ -57,7 +57,7 @@ public class FileActionTests : SceneTest
 
 		var nothing = new DeleteFile { PathOfFile = new FsmString { Value = path } };
 		Enter(nothing);
-		Assert.False(nothing.Finished);
+		Assert.True(nothing.Finished);
 	}
 
 	[Fact]

@@ -18,6 +18,7 @@ namespace HutongGames.PlayMaker.Actions
 			FolderHolder.Value = VapourSaveFolder;
 			if(Directory.Exists(VapourSaveFolder))
 			{
+				Finish();
 				return;
 			}
 			Directory.CreateDirectory(VapourSaveFolder);
