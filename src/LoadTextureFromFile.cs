@@ -15,7 +15,7 @@ public class LoadTextureFromFile: FsmStateAction
 		ImagePath = ScreenshotPathLoad.Value;
 		byte[] ImageData = File.ReadAllBytes(ImagePath);
 		// The 1x1 size is only a placeholder; LoadImage resizes the texture to the decoded image.
-		Texture2D ScreenshotRelay = new Texture2D(1, 1);
+		ScreenshotRelay = new Texture2D(1, 1);
 		ScreenshotRelay.LoadImage(ImageData);
 		ScreenshotHolder.Value = ScreenshotRelay;
 		Finish();
